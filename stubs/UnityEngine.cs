@@ -221,9 +221,10 @@ public static class Scene
             }
             r.transform.position += r.linearVelocity * Time.deltaTime;
         }
-        foreach (SphereCollider a in Live<SphereCollider>())
+        List<SphereCollider> spheres = Live<SphereCollider>();
+        foreach (SphereCollider a in spheres)
         {
-            foreach (SphereCollider b in Live<SphereCollider>())
+            foreach (SphereCollider b in spheres)
             {
                 if (a == b || !InScene(a) || !InScene(b) || (a.transform.position - b.transform.position).magnitude >= a.radius + b.radius)
                 {
