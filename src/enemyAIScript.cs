@@ -12,8 +12,8 @@ public class enemyAIScript : MonoBehaviour
         tkKettle = GameObject.Find("tkKettle");
     }
 
-    // Update is called once per frame
-    void Update()
+    // Called once per physics step
+    void FixedUpdate()
     {
         // Y is zeroed so the push toward tkKettle is horizontal only; normalized below, so
         // distance never changes force.
