@@ -44,11 +44,9 @@ public class playerMovement : MonoBehaviour
 	{
 		movePlayer();
 
-		Vector3 isMoving = new Vector3(0, 0, 0);
-
 		// Any nonzero velocity, even slight drift or falling, counts as moving and keeps footsteps
 		// playing.
-		if (rb.linearVelocity != isMoving)
+		if (rb.linearVelocity != new Vector3(0, 0, 0))
 		{
 
             if (!step.isPlaying)
