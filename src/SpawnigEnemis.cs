@@ -32,10 +32,10 @@ public class SpawnigEnemis : MonoBehaviour
     void SpawnEnemy()
     {
         // The integer overload excludes the max, giving a valid index from 0 to Count-1.
-        int num = Random.Range(0, EnemisSpawnPoint.Count);
+        int index = Random.Range(0, EnemisSpawnPoint.Count);
 
         foreach (Transform t in EnemisSpawnPoint) { 
-            if(EnemisSpawnPoint.IndexOf(t) == num)
+            if(EnemisSpawnPoint.IndexOf(t) == index)
             {
 				Instantiate(enemyPrefab, t.position, t.rotation);
                 timesSpawned++;
